@@ -1,0 +1,10 @@
+using System;
+
+public partial class ModuleInfoAttribute : Attribute
+{
+  /// <summary>
+  /// Filled from the module list string given in the attribute.
+  /// </summary>
+  public string Value;
+  public int count;
+}

@@ -7,4 +7,10 @@ public partial class ModuleInfoAttribute : Attribute
   /// </summary>
   public string Value;
   public int count;
+
+  public ModuleInfoAttribute(int count, string value)
+  {
+    this.count = count;
+    Value = value;
+  }
 }

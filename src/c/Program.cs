@@ -5,6 +5,8 @@ using PABCExtensions;
 
 namespace c
 {
+  public delegate double FuncType(double x);
+
   [ModuleInfo(4, "\x10__RedirectIOMode\b" + "GraphABC\nPABCSystem\x0E" + "PABCExtensions")]
   public class Program
   {

@@ -29,6 +29,7 @@ public class Tests
     Form window = Application.OpenForms[0];
     Size size = Size.Empty;
     Color axis = Color.Empty, curve = Color.Empty, side = Color.Empty, fill = Color.Empty;
+    Color lastFill = Color.Empty, beyond = Color.Empty;
     window.Invoke((Action)(() =>
     {
       size = window.ClientSize;
@@ -38,8 +39,11 @@ public class Tests
       curve = surface.GetPixel(160, 110);
       // The last trapezoid side stands at x = 2, no fill line drawn over it.
       side = surface.GetPixel(240, 100);
-      // x = 0.2 lies between fill lines at pixels 200 and 208, below the curve at y = 12.208.
+      // Fill lines stand every 4 pixels from x = 0; x = 0.2 is pixel 204, below the curve at y = 12.208.
       fill = surface.GetPixel(204, 100);
+      // The last trapezoid, x from 1.5 to 2, is filled too, and nothing is drawn beyond x = 2.
+      lastFill = surface.GetPixel(234, 100);
+      beyond = surface.GetPixel(244, 100);
       window.Close();
     }));
 
@@ -49,5 +53,7 @@ public class Tests
     Assert.Equal(Color.Lime.ToArgb(), curve.ToArgb());
     Assert.Equal(Color.Blue.ToArgb(), side.ToArgb());
     Assert.Equal(Color.Red.ToArgb(), fill.ToArgb());
+    Assert.Equal(Color.Red.ToArgb(), lastFill.ToArgb());
+    Assert.Equal(Color.White.ToArgb(), beyond.ToArgb());
   }
 }

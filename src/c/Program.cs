@@ -127,9 +127,9 @@ namespace c
         TrapEndPixelY = OriginY - PABCSystem.PABCSystem.Round(NextY * Scale);
         GraphABC.GraphABC.SetPenWidth(3);
         GraphABC.GraphABC.Line(PixelX, PixelY, PixelX, OriginY, GraphABC.GraphABC.clBlue);
-        // Round(CurrentX) is compared with a double bound, so the match only happens when RangeEnd
-        // is a whole number.
-        if (PABCSystem.PABCSystem.Round(CurrentX) != RangeEnd)
+        // The last point, at RangeEnd, only gets its side; half a step of margin absorbs the
+        // floating error that the repeated additions of StepSize leave in CurrentX.
+        if (CurrentX + StepSize / 2 < RangeEnd)
         {
           GraphABC.GraphABC.Line(PixelX, PixelY, TrapEndPixelX, TrapEndPixelY, GraphABC.GraphABC.clBlue);
           // Red fill runs every 4 pixels and stops before the next trapezoid's left edge.

@@ -51,8 +51,7 @@ namespace c
 
     public static double ExactIntegral(double a, double b) => Primitive(b) - Primitive(a);
 
-    public static double Traps
-    (FuncType Func, double a, double b, int n)
+    public static double Traps(FuncType Func, double a, double b, int n)
     {
       // n must be nonzero; with n = 0 the division yields infinity or NaN and the loop body never
       // runs, so 0 is returned.
@@ -60,11 +59,10 @@ namespace c
       double Integral = 0;
       // Each slice adds Sh*(f(x)+f(x+Sh))/2; e.g. a=0, b=2, n=2 gives Sh=1 and 1*(12+14)/2 +
       // 1*(14+22)/2 = 31, against the exact 32.
-      int i = 0;
-      for (i = 0; i <= n - 1; i++)
+      for (int i = 0; i <= n - 1; i++)
       {
-        double f = a + i * Sh;
-        Integral += Sh * (Func(f) + Func(f + Sh)) / 2;
+        double x = a + i * Sh;
+        Integral += Sh * (Func(x) + Func(x + Sh)) / 2;
       }
       return Integral;
     }

@@ -58,7 +58,7 @@ namespace c
       double Sh = (b - a) / n;
       double Integral = 0;
       // Each slice adds Sh*(f(x)+f(x+Sh))/2; e.g. a=0, b=2, n=2 gives Sh=1 and 1*(12+14)/2 +
-      // 1*(14+22)/2 = 31, against the exact 32.
+      // 1*(14+22)/2 = 31, against the exact 30.
       for (int i = 0; i <= n - 1; i++)
       {
         double x = a + i * Sh;

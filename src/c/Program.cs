@@ -41,8 +41,7 @@ namespace c
     {
     }
     
-    public static double Func  (double x) => 
-    (x * x * x + 1 * x + 12);
+    public static double Func(double x) => x * x * x + 1 * x + 12;
 
     /// <summary>
     /// Antiderivative of Func: x^4/4 + x^2/2 + 12x, so its derivative gives back x^3 + x + 12.
@@ -112,7 +111,7 @@ namespace c
       StepSize = (RangeEnd - RangeStart) / StepCount;
       // Drawing restarts from the lower bound, independent of the x reached by the plotting loop.
       CurrentX = RangeStart;
-      result = Traps(new FuncType(Func), RangeStart, RangeEnd, StepCount);
+      result = Traps(Func, RangeStart, RangeEnd, StepCount);
       PABCSystem.PABCSystem.Writeln("Приближенное значение интеграла: ", result);
       while (CurrentX <= RangeEnd)
       {

@@ -130,13 +130,13 @@ namespace c
         {
           GraphABC.GraphABC.Line(PixelX, PixelY, TrapEndPixelX, TrapEndPixelY, GraphABC.GraphABC.clBlue);
           // Red fill runs every 4 pixels and stops before the next trapezoid's left edge.
-          for (int x4 = PixelX; x4 < TrapEndPixelX; x4 += 4)
+          for (int fillPixelX = PixelX; fillPixelX < TrapEndPixelX; fillPixelX += 4)
           {
             // The pixel offset is converted back to x by dividing by Scale, so each red line
             // reaches the curve, not the chord.
-            int y4 = OriginY - PABCSystem.PABCSystem.Round(Func(CurrentX + (x4 - PixelX) / Scale) * Scale);
+            int fillPixelY = OriginY - PABCSystem.PABCSystem.Round(Func(CurrentX + (fillPixelX - PixelX) / Scale) * Scale);
             GraphABC.GraphABC.SetPenWidth(1);
-            GraphABC.GraphABC.Line(x4, y4, x4, OriginY, GraphABC.GraphABC.clRed);
+            GraphABC.GraphABC.Line(fillPixelX, fillPixelY, fillPixelX, OriginY, GraphABC.GraphABC.clRed);
           }
         }
         CurrentX += StepSize;
